@@ -1,0 +1,12 @@
+namespace ChartboostSDK {
+	/// <summary>
+	/// Reasons a click on a Chartboost item can fail.
+	/// </summary>
+	public enum CBClickError
+	{
+		UriInvalid,
+		UriUnrecognized,
+		AgeGateFailure,
+		Internal
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Dog : MonoBehaviour {
+	Animator animator;
+	HashID hashID;
+
+	[SerializeField]
+	private UIManager _UIManager;
+
+
+	// Use this for initialization
+	void Awake () {
+		// Static, so each Dog's Awake resets the shared count.
+		lostDog = 0;
+
+		hashID = new HashID ();
+		animator = GetComponent<Animator> ();
+		animator.SetFloat (hashID.stateID, 0f);
+		
+	}
+	void OnCollisionEnter(Collision col){
+		// Only "plan" hits count: each adds to lostDog, plays death and fails the level.
+		if (col.gameObject.tag.Equals("plan")){
+			lostDog +=1;
+			gameObject.GetComponent<BoxCollider>().isTrigger = false;
+
+			if (col.gameObject.tag.Equals("dog"))
+			{
+				gameObject.GetComponent<BoxCollider>().isTrigger = true;
+			}
+
+			gameObject.GetComponent<NavMeshAgent>().enabled = true;
+			animator.CrossFade(hashID.death, 1f);
+
+			gameObject.GetComponent<Rigidbody>().freezeRotation = true;
+			_UIManager.isFailed = true;
+		}
+	}
+
+	public static int lostDog;
+}
