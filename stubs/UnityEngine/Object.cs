@@ -18,9 +18,9 @@ namespace UnityEngine {
 			Destroy(obj, 0);
 		}
 
-		// Takes effect at the end of the frame in which that much scaled time has passed.
+		// A GameObject, at the end of the frame in which that much scaled time has passed.
 		public static void Destroy(Object obj, float seconds) {
-			Host.destroys.Add(((obj as Component)?.gameObject ?? (GameObject)obj, Host.time + seconds));
+			Host.destroys.Add(((GameObject)obj, Host.time + seconds));
 		}
 
 		public static void DontDestroyOnLoad(Object obj) {
