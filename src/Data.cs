@@ -66,7 +66,7 @@ public class Data {
 		mList1.Add (50000);
 		mList1.Add (80000);
 		mList1.Add (150000);
-		mList1.Add (20000);
+		mList1.Add (200000);
 		mPriceList = mList1;
 		//speed list
 		List<float>mList2=new List<float>();

@@ -19,9 +19,10 @@ public class Dog : MonoBehaviour {
 		
 	}
 	void OnCollisionEnter(Collision col){
-		// Only "plan" hits count: each adds to lostDog, plays death and fails the level.
+		// Only "plan" hits count: the first adds to lostDog (the agent is still off until then),
+		// and each plays death and fails the level.
 		if (col.gameObject.tag.Equals("plan")){
-			lostDog +=1;
+			if (!gameObject.GetComponent<NavMeshAgent>().enabled) lostDog +=1;
 			gameObject.GetComponent<BoxCollider>().isTrigger = false;
 
 			if (col.gameObject.tag.Equals("dog"))

@@ -54,6 +54,8 @@ public class UIManager : MonoBehaviour
 		}
 
 		AudioProcess();
+		// A pause does not outlast its scene: each scene starts running, as isPause does.
+		Time.timeScale = 1;
 
 		if (!PlayerPrefs.HasKey(Data.tag_selectedCar))
 		{
@@ -235,6 +237,7 @@ public class UIManager : MonoBehaviour
 			txtMoney.text = a.ToString();
 			PlayerPrefs.SetFloat(Data.tag_money, a);
 			PlayerPrefs.SetInt(Data.tag_lock + currentCar, 1);
+			EnableCar();
 		}
 		else
 		{
@@ -502,7 +505,7 @@ public class UIManager : MonoBehaviour
 
 	//body exit poupup when back button pressed
 	public void btnExitGame(){
-		GetComponent<AdsMode>().ShowADS();
+		if (GetComponent<AdsMode>()) GetComponent<AdsMode>().ShowADS();
 
 		Application.LoadLevel(0);
 	}

@@ -305,6 +305,8 @@ public class Jobs {
 		Assert.Equal("pause", Sprite("PauseButton"));
 		Assert.Equal(1, AudioListener.volume);
 		Assert.NotEqual(truck, Named("Truck0").transform.position);
+		Play("UI btnPause", "UI btnTryAgain");
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]
@@ -325,6 +327,9 @@ public class Jobs {
 		Play("Tutorial FinishClick");
 		Assert.False(Shown("TutorialDialog") || Shown("Steering"));
 		Play("Tutorial btnExit");
+		Assert.Equal(0, Application.loadedLevel);
+		// The back button's exit, where no ad component is
+		Play("UI clickHowToPlay", "UI btnExitGame");
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
