@@ -51,7 +51,7 @@ public class Data {
 	public static List<float> mPerAcceleration;
 	public static List<float> mPerSpeed;
 	public static List<float> mPerHandling;
-	public static List<float> mPerBacking;
+	public static List<float> mPerBraking;
 
 	public static float plus=0.25f;
 
@@ -168,6 +168,6 @@ public class Data {
 		mList14.Add(0.5f);
 		mList14.Add(0.8f);
 		mList14.Add(0.8f);
-		mPerBacking=mList14;
+		mPerBraking=mList14;
 	}
 }

@@ -278,7 +278,7 @@ public class UIManager : MonoBehaviour
 		proAcceleration.fillAmount = Data.mPerAcceleration[currentCar];
 		proSpeed.fillAmount = Data.mPerSpeed[currentCar];
 		proHandling.fillAmount = Data.mPerHandling[currentCar];
-		proBraking.fillAmount = Data.mPerBacking[currentCar];
+		proBraking.fillAmount = Data.mPerBraking[currentCar];
 	}
 	
 	// Check database

@@ -108,7 +108,7 @@ public class Jobs {
 		Assert.True(Shown("Car1") && Shown("Locked1") && Shown("PriceGroup"));
 		Assert.Equal("$50000", Text("Price"));
 		Assert.Equal(Data.mPerSpeed[1], Named("Speed").GetComponent<Image>().fillAmount);
-		Assert.Equal(Data.mPerBacking[1], Named("Braking").GetComponent<Image>().fillAmount);
+		Assert.Equal(Data.mPerBraking[1], Named("Braking").GetComponent<Image>().fillAmount);
 		Play("UI btnNextCar", "UI btnNextCar", "UI btnNextCar");
 		Assert.True(Shown("Car3"));
 		Assert.False(Shown("Car2"));
