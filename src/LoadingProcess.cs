@@ -31,14 +31,14 @@ public class LoadingProcess : MonoBehaviour {
 				// At 70 percent per second the bar reaches 97 in about 1.4 seconds, just before
 				// the load.
 				M_Percent+=Time.deltaTime*70f;
-				process.fillAmount=(float)(M_Percent/100);
+				process.fillAmount=M_Percent/100;
 			}
 			// The music object is destroyed when the game scene starts, which snaps the bar to
 			// 100.
 			if (GameObject.Find("bgSound")==null)
 			{
 				M_Percent=100;
-				process.fillAmount=(float)(M_Percent/100);
+				process.fillAmount=M_Percent/100;
 			}
 			if(M_Percent >= 100 ){
 				M_Percent=100;
