@@ -86,12 +86,11 @@ public class PlayTutorial : MonoBehaviour {
     }
     public void setTutorialText()
     {
-        string tutorial_1, tutorial_2, tutorial_3, tutorial_4;
-        tutorial_1 = "Throttle: Touch to move your truck, touch and hold as long as you can if you want to move faster. Because the gear is automatic.";
-        tutorial_2 = "Brake: Firstly, move your truck and then touch on this button to slow your truck. If you want, hold it until your truck was stopped.";
-        tutorial_3 = "GearBox: You can touch to change the movement of orientation, forward or backward, and then touch on Throttle to test.";
-        tutorial_4 = "Steering Wheel: Spinning to change steering angle, but firstly, you need to touch Throttle button to have a better looking";
-
-        tutorialText = new string[] {tutorial_1, tutorial_2, tutorial_3, tutorial_4};
+        tutorialText = new string[] {
+            "Throttle: Touch to move your truck, touch and hold as long as you can if you want to move faster. Because the gear is automatic.",
+            "Brake: Firstly, move your truck and then touch on this button to slow your truck. If you want, hold it until your truck was stopped.",
+            "GearBox: You can touch to change the movement of orientation, forward or backward, and then touch on Throttle to test.",
+            "Steering Wheel: Spinning to change steering angle, but firstly, you need to touch Throttle button to have a better looking"
+        };
     }
 }
