@@ -16,11 +16,11 @@ public class EventSound : MonoBehaviour {
 			if(GameObject.Find("bgSound"))
 				Destroy(GameObject.Find("bgSound"));
 		} else if (!GameObject.Find ("bgSound") && bgSound!=null) {
-			GameObject gb=new GameObject("bgSound");
-			DontDestroyOnLoad(gb);
-			gb.AddComponent<AudioSource>().clip=bgSound;
-			gb.GetComponent<AudioSource>().Play();
-			gb.GetComponent<AudioSource>().loop=true;
+			GameObject bgSoundObject=new GameObject("bgSound");
+			DontDestroyOnLoad(bgSoundObject);
+			bgSoundObject.AddComponent<AudioSource>().clip=bgSound;
+			bgSoundObject.GetComponent<AudioSource>().Play();
+			bgSoundObject.GetComponent<AudioSource>().loop=true;
 		}
 	}
 	void Start () {
